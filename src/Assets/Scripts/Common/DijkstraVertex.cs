@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Common
+{
+    public class DijkstraVertex
+    {
+        public Position Position;
+        public double SpeedLeft;
+        public Position Previous;
+    }
+}
