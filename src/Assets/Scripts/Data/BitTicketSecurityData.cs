@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Data
+{
+    public class BitTicketSecurityData
+    {
+    }
+}
