@@ -62,7 +62,7 @@ public struct UniWebViewMessage {
 			string temp = string.Empty;
 			
 			for (int i = 1; i < uriComponents.Length; i++) {
-				temp += uriComponents[i];
+				temp += (i > 1 ? "://" : string.Empty) + uriComponents[i];
 			}
 			
 			string[] pathComponents = temp.Split('?');

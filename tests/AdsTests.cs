@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Assets.Scripts.Ads;
 using Assets.Scripts.Behaviour;
@@ -17,6 +18,7 @@ public class AdsTests : GameTest
         AnalitycsWrapper.Instance.Event("LevelUp", new Dictionary<string, object>(), true);
         Assert.DoesNotContain(Logs, line => line.Contains("LevelUp") || line.Contains("showInterstitial"));
         GameSettings.BotPlaying = false;
+        Script.Find<ChartboostAds>().ShowBanner();
         AnalitycsWrapper.Instance.Event("LevelUp", new Dictionary<string, object> {{"Level", 2}}, true);
         Assert.Contains("Analytics CustomEvent LevelUp", Logs);
         Assert.Contains(Logs, line => line.StartsWith("AppMetrica ReportEvent LevelUp {\"Level\":2,\"TownLevel\":1,"));
@@ -48,9 +50,12 @@ public class AdsTests : GameTest
     public void PurchaseReportsRubyKeysAndRaisesSave()
     {
         AutoSave.NeedSave = false;
-        AnalitycsWrapper.Instance.Purchase("rubies", 2, "USD", 10, false);
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        AnalitycsWrapper.Instance.Purchase("rubies", 2.5, "USD", 10, false);
+        CultureInfo.CurrentCulture = culture;
         Assert.Contains(Logs, line => line.StartsWith("AppMetrica ReportEvent RubyKeysBuy {\"Count\":10,\"Sale\":false,\"TownLevel\":1,"));
-        Assert.Contains("AppsFlyer trackRichEvent af_purchase {\"af_currency\":\"USD\",\"af_revenue\":\"2\",\"af_quantity\":\"1\"}", Logs);
+        Assert.Contains("AppsFlyer trackRichEvent af_purchase {\"af_currency\":\"USD\",\"af_revenue\":\"2.5\",\"af_quantity\":\"1\"}", Logs);
         Assert.True(AutoSave.NeedSave);
     }
 

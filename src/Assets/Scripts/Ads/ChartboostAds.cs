@@ -61,7 +61,7 @@ namespace Assets.Scripts.Ads
 
         public bool IsInterstitialReady()
         {
-            return Chartboost.hasInterstitial(AdZones.Chartboost.Banner);
+            return Chartboost.hasInterstitial(AdZones.Chartboost.Video) || Chartboost.hasInterstitial(AdZones.Chartboost.Banner);
         }
 
         public bool IsRewardedVideoReady()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Assets.Scripts.Ads;
 using Assets.Scripts.Common;
@@ -114,7 +115,7 @@ namespace Assets.Scripts.Wrappers
 				var stringEventData = new Dictionary<string, string>
 				{
 					{"af_currency", currencyCode},
-					{"af_revenue", price.ToString()},
+					{"af_revenue", price.ToString(CultureInfo.InvariantCulture)},
 					{"af_quantity", "1"}
 				};
 				AppsFlyer.trackRichEvent("af_purchase", stringEventData);
