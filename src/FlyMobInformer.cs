@@ -17,26 +17,25 @@ public class FlyMobInformer
 
 	public int formatIndex { get; set; }
 	/// <summary>
-	/// Returns the first value of the selected row. formatIndex must be 0 to 5, or the table lookup
+	/// Returns the width of the selected format. formatIndex must be 0 to 5, or the table lookup
 	/// throws IndexOutOfRangeException.
 	/// </summary>
-	public int getUpper () {
+	public int getWidth () {
 		lock (this) {
-			return getUpper(formatIndex);
+			return getWidth(formatIndex);
 		}
 	}
 	/// <summary>
-	/// Returns the second value of the selected row, e.g. 50 for formatIndex 0.
+	/// Returns the height of the selected format, e.g. 50 for formatIndex 0.
 	/// </summary>
-	public int getLower () {
+	public int getHeight () {
 		lock (this) {
-			return getLower(formatIndex);
+			return getHeight(formatIndex);
 		}
 	}
 
 	/// <summary>
-	/// Each row holds two values: getUpper reads the first and getLower the second. Index 3, for
-	/// example, gives 300 and 250.
+	/// Each row holds a width and a height. Index 3, for example, gives 300 and 250.
 	/// </summary>
 	private static int[][] formats = new int[][] {
 		new int[] { 320 , 50 },
@@ -56,14 +55,14 @@ public class FlyMobInformer
 	public FlyMobInformer(int placementId)
 	{
 		init (placementId);
-		// Without a format argument row 1 is used, so getUpper gives 320 and getLower 100.
+		// Without a format argument row 1 is used, so getWidth gives 320 and getHeight 100.
 		setFormat();
 	}
 	
 	public FlyMobInformer(int placementId, int formatIndex)
 	{
 		init (placementId);
-		// Not range checked here; a bad index only fails when getUpper or getLower reads the
+		// Not range checked here; a bad index only fails when getWidth or getHeight reads the
 		// table.
 		this.formatIndex = formatIndex;
 	}
@@ -107,11 +106,11 @@ public class FlyMobInformer
 	{
 	}
 
-	int getUpper(int index) {
+	int getWidth(int index) {
 		return formats[index][0];
 	}
 	
-	int getLower(int index) {
+	int getHeight(int index) {
 		return formats[index][1];
 	}
 

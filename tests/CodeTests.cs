@@ -49,9 +49,9 @@ public class CodeTests
     public void FlyMobInformerReadsFormatRows()
     {
         var informer = new FlyMobInformer(1);
-        Assert.Equal(new[] {320, 100}, new[] {informer.getUpper(), informer.getLower()});
+        Assert.Equal(new[] {320, 100}, new[] {informer.getWidth(), informer.getHeight()});
         informer = new FlyMobInformer(1, 3);
-        Assert.Equal(new[] {300, 250}, new[] {informer.getUpper(), informer.getLower()});
-        Assert.Throws<IndexOutOfRangeException>(() => new FlyMobInformer(1, 6).getUpper());
+        Assert.Equal(new[] {300, 250}, new[] {informer.getWidth(), informer.getHeight()});
+        Assert.Throws<IndexOutOfRangeException>(() => new FlyMobInformer(1, 6).getWidth());
     }
 }
