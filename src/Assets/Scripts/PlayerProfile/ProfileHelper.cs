@@ -58,7 +58,7 @@ namespace Assets.Scripts.PlayerProfile
             return Profile.Instance.Level;
         }
 
-        public static string GetSpitTestGroup()
+        public static string GetSplitTestGroup()
         {
             return Profile.Instance.TownIndex.Long % 2 == 0 ? "A" : "B";
         }

@@ -190,7 +190,7 @@ namespace Assets.Scripts.Wrappers
 				{"PlayDays", Profile.Instance.PlaySeconds.Long/(24*60*60)},
 				{"Taps", stat.Taps},
 				{"AverageWeeklyTaps", weeklyTaps/7},
-				{"ABTest", ProfileHelper.GetSpitTestGroup()}
+				{"ABTest", ProfileHelper.GetSplitTestGroup()}
 			};
 		}
 	}
